@@ -1,0 +1,23 @@
+using System.Text;
+
+namespace IR6500Com.Messages
+{
+    /// <summary>
+    /// The address bytes here come from GetAddrH and GetAddrL, which give the same values for a
+    /// two-character address.
+    /// </summary>
+    class ReadPIDD : AbstractAL808Request
+    {
+        public ReadPIDD(string address) : base(address) { }
+
+        public override DataPacket getDataToSend()
+        {
+            byte addrh = Encoding.ASCII.GetBytes(address)[0];
+            byte addrl = Encoding.ASCII.GetBytes(address)[1];
+
+            return new DataPacket(new byte[] {
+                Protocol.EOT,  GetAddrH(), GetAddrH(), GetAddrL(), GetAddrL(), Protocol.HexCharToByte("54"), Protocol.HexCharToByte("44"),Protocol.ENQ
+            });
+        }
+    }
+}
