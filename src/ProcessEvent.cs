@@ -1,4 +1,4 @@
-using Community;
+using ProfileStep = IR6500Com.Entities.ExtendedProfileStep;
 
 namespace IR6500Com;
 
