@@ -21,6 +21,7 @@ internal class SetRampValue(string rampValue, string step, string address) : Abs
     /// </summary>
     public override DataPacket getDataToSend()
     {
+        string rampValue = this.rampValue;
         // A leading space takes the sign position for positive values; an empty string throws here
         // because index 0 does not exist.
         if (rampValue[0] != '-') {
