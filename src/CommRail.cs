@@ -190,7 +190,7 @@ public class CommRail : AbstractRail
             // does not pile up. While a run is active, reads are always queued.
             if (toSend.Count > 6 && !IsRunning)
             {
-                Thread.Sleep(100);
+                try { Thread.Sleep(100); } catch (ThreadInterruptedException) { break; }
                 continue;
             }
 
