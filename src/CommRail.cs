@@ -138,8 +138,8 @@ public class CommRail : AbstractRail
 
     /// <summary>
     /// Rates assume a 2-second sample spacing. Short term: the last 4 samples span 3 intervals = 6
-    /// s, so rising from 100 to 112 gives 12/6 = 2.00 °/s. Long term: 20 samples back spans 19
-    /// intervals but is divided by 40, e.g. (140 - 100)/40 = 1.0000.
+    /// s, so rising from 100 to 112 gives 12/6 = 2.00 °/s. Long term: the last 20 samples span 19
+    /// intervals = 38 s, e.g. (138 - 100)/38 = 1.0000.
     /// </summary>
     private void UpdateDegreesPerSecond()
     {
@@ -168,7 +168,7 @@ public class CommRail : AbstractRail
 
         decimal temp20 = TemperatureHistory[TemperatureHistory.Count - 20];
         decimal current = TemperatureHistory[TemperatureHistory.Count - 1];
-        CurrentDegreesPerSecondLongTime = Math.Round((current - temp20) / 40, 4);
+        CurrentDegreesPerSecondLongTime = Math.Round((current - temp20) / 38, 4);
     }
 
     /// <summary>
