@@ -1,3 +1,4 @@
+// Stand-in for the heater controller, a device we don't have; see the class summary below.
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Globalization;
