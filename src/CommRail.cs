@@ -514,6 +514,11 @@ public class CommRail : AbstractRail
                         // Valid response received, reset consecutive invalid counter
                         _consecutiveInvalidPackets = 0;
                     }
+                    else if (resultCode == ProcessResult.Error)
+                    {
+                        // A framed reply that fails validation will not change on a re-read; drop the packet.
+                        waitForResponse = false;
+                    }
 
                     // About 150 polls of 2 ms plus read time, roughly 300 ms after the 25 ms
                     // post-write delay; the packet is then dropped, not retried.

@@ -76,7 +76,7 @@ public class CommRailTests : IDisposable
 
         Assert.True(WaitUntil(() => Count("TD") >= 2 && rail.CurrentPIDIValue == 120, 5));
         Assert.Equal((0m, 0m, 25m), (rail.CurrentPIDPValue, rail.CurrentPIDDValue, rail.CurrentTemperature));
-        Assert.True(rail.TimeoutsSinceConnected >= 1);
+        Assert.Equal(0, rail.TimeoutsSinceConnected);
     }
 
     [Fact]
