@@ -186,9 +186,8 @@ public class CommRail : AbstractRail
                 continue;
             }
 
-            // When idle, if more than 6 packets are waiting, this cycle is skipped so the queue
-            // does not pile up. While a run is active, reads are always queued.
-            if (toSend.Count > 6 && !IsRunning)
+            // If more than 6 packets are waiting, this cycle is skipped so the queue does not pile up.
+            if (toSend.Count > 6)
             {
                 try { Thread.Sleep(100); } catch (ThreadInterruptedException) { break; }
                 continue;
