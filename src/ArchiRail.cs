@@ -41,25 +41,21 @@ public class ArchiRail : AbstractRail
 
     public void UploadRampValue(string channel, string step, string value)
     {
-        bool newChannel = (CurrentChannel != channel);
         Send(new SetRampValue(value, step, TopHeaterAddress));
     }
 
     public void UploadSetPoint(string channel, string step, string value)
     {
-        bool newChannel = (CurrentChannel != channel);
         Send(new SetStepTemperature(value, step));
     }
 
     public void UploadDwellTime(string channel, string step, string value)
     {
-        bool newChannel = (CurrentChannel != channel);
         Send(new SetDwellTime(value, step, TopHeaterAddress));
     }
 
     public void UploadHbValue(string channel, string value)
     {
-        bool newChannel = (CurrentChannel != channel);
         Send(new SetHbValue(value, TopHeaterAddress));
     }
 
