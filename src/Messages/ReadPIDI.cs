@@ -1,5 +1,3 @@
-using System.Text;
-
 namespace IR6500Com.Messages
 {
     /// <summary>
@@ -11,9 +9,6 @@ namespace IR6500Com.Messages
 
         public override DataPacket getDataToSend()
         {
-            byte addrh = Encoding.ASCII.GetBytes(address)[0];
-            byte addrl = Encoding.ASCII.GetBytes(address)[1];
-
             return new DataPacket(new byte[] {
                 Protocol.EOT, GetAddrH(), GetAddrH(), GetAddrL(), GetAddrL(), Protocol.HexCharToByte("54"), Protocol.HexCharToByte("49"),Protocol.ENQ
             });

@@ -1,5 +1,3 @@
-using System.Text;
-
 namespace IR6500Com.Messages
 {
     /// <summary>
@@ -12,9 +10,6 @@ namespace IR6500Com.Messages
 
         public override DataPacket getDataToSend()
         {
-            byte addrh = Encoding.ASCII.GetBytes(address)[0];
-            byte addrl = Encoding.ASCII.GetBytes(address)[1];
-
             return new DataPacket(new byte[] {
                 Protocol.EOT,  GetAddrH(), GetAddrH(), GetAddrL(), GetAddrL(), Protocol.HexCharToByte("58"), Protocol.HexCharToByte("50"),Protocol.ENQ
             });
