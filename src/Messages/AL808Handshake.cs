@@ -15,7 +15,7 @@ namespace IR6500Com.Messages
             // These bytes are constant, so changing the station address will not change this
             // frame.
             return new DataPacket(new byte[] {
-                Protocol.EOT, Protocol.HexCharToByte("30"), Protocol.HexCharToByte("30"), Protocol.HexCharToByte("31"), Protocol.HexCharToByte("31"), Protocol.HexCharToByte("23"), Protocol.HexCharToByte("33"), Protocol.HexCharToByte("05")
+                Protocol.EOT, Protocol.HexCharToByte("30"), Protocol.HexCharToByte("30"), Protocol.HexCharToByte("31"), Protocol.HexCharToByte("31"), Protocol.HexCharToByte("23"), Protocol.HexCharToByte("33"), Protocol.ENQ
             });
         }
     }

@@ -16,7 +16,7 @@ namespace IR6500Com.Messages
         public DataPacket getDataToSend()
         {
             return new DataPacket(new byte[] {
-                Protocol.HexCharToByte("23"), Protocol.HexCharToByte("33"), Protocol.HexCharToByte("05")
+                Protocol.HexCharToByte("23"), Protocol.HexCharToByte("33"), Protocol.ENQ
             });
         }
     }
