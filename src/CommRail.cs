@@ -22,7 +22,7 @@ public class CommRail : AbstractRail
     private Thread? senderThread = null;
     public Queue<DataPacket> toSend { get; private set; } = new Queue<DataPacket>();
     private Queue<DataPacket> received = new Queue<DataPacket>();
-    private AL808Request? CurrentDataPacket = null;
+    private AL808Request? LastQueuedRequest = null;
 
     // Consecutive invalid packets counter to detect frame corruption
     private int _consecutiveInvalidPackets = 0;
@@ -329,9 +329,8 @@ public class CommRail : AbstractRail
     }
 
     /// <summary>
-    /// Only enqueues; the sender thread does the write. CurrentDataPacket is overwritten on each
-    /// enqueue, so it names the last queued request, not necessarily the one whose reply is being
-    /// parsed.
+    /// Only enqueues; the sender thread does the write. LastQueuedRequest is overwritten on each
+    /// enqueue, so it is not necessarily the request whose reply is being parsed.
     /// </summary>
     public void Send(AL808Request request)
     {
@@ -344,7 +343,7 @@ public class CommRail : AbstractRail
 
             lock (toSend)
             {
-                CurrentDataPacket = request;
+                LastQueuedRequest = request;
                 toSend.Enqueue(packetToSend);
             }
         }
@@ -711,7 +710,7 @@ public class CommRail : AbstractRail
                     break;
 
                 case "PV": // Process variable / Current temp.
-                    if (CurrentDataPacket == null)
+                    if (LastQueuedRequest == null)
                     {
                         // This will never happen
                         CurrentTemperature =
@@ -722,14 +721,14 @@ public class CommRail : AbstractRail
 
                     // The reply has no address of its own, so it is matched to the last queued
                     // request's address, which may not be the request this reply belongs to.
-                    if (CurrentDataPacket.getAddress() == TopHeaterAddress)
+                    if (LastQueuedRequest.getAddress() == TopHeaterAddress)
                     {
                         CurrentTemperature =
                             Math.Floor(Convert.ToDecimal(response.getValue(), CultureInfo.GetCultureInfo("en")) + ThermocoupleCalibration);
                         break;
                     }
 
-                    if (CurrentDataPacket.getAddress() == BottomHeaterAddress)
+                    if (LastQueuedRequest.getAddress() == BottomHeaterAddress)
                     {
                         CurrentBedTemperature =
                             Convert.ToDecimal(response.getValue(), CultureInfo.GetCultureInfo("en"));
