@@ -153,11 +153,11 @@ public class CommRail : AbstractRail
             return;
         }
 
-        decimal A = values[0];
-        decimal D = values[3] - A;
+        decimal first = values[0];
+        decimal change = values[3] - first;
 
         CurrentDegreesPerSecond =
-            Math.Round(D / 6, 2);
+            Math.Round(change / 6, 2);
 
 
         if (TemperatureHistory.Count < 20)
