@@ -849,7 +849,7 @@ public class CommRail : AbstractRail
         // receives 247.
         int valueInt = Convert.ToInt32(value);
 
-        // Minimal change: Just subtract calibration before sending
+        // Just subtract calibration before sending
         // Don't store state or interfere with UI
         valueInt -= (int) Math.Floor(ThermocoupleCalibration);
 
